@@ -1,0 +1,137 @@
+using System.Collections.Generic;
+using CustomLogger;
+using IAP.IAPSystem.IAPBridge;
+using IAP.IAPSystem.IAPBridge.NetworkBridge;
+using WebRequestPost;
+using IAPSystem;
+
+namespace IAP.IAPSystem.IAPManager
+{
+	/// <summary>
+	/// Saves each purchase, sends all saved ones to the server, then fetches confirmed orders and
+	/// consumes them.
+	/// </summary>
+	public class IapController :IIapController
+	{
+		private readonly IIapSaveController _saveController;
+		private readonly INetworkBridge _networkBridge;
+		private readonly IRewardController _rewardController;
+		private int _buyCountElements;
+		private int _curCountElements;
+		/// <summary>
+		/// Blocks a second purchase from being queued until the server reports consumption
+		/// finished.
+		/// </summary>
+		private bool _isBusyNow;
+
+		public IapController()
+		 {
+			_saveController = new IapSaveController();
+			_networkBridge = new IAP.IAPSystem.IAPBridge.NetworkBridge.NetworkBridge();
+			_rewardController = new RewardController();
+			
+			_networkBridge.BuySendComplete += NetworkBridgeOnBuySendComplete;
+			_networkBridge.GetAllOrdersComplete += NetworkBridgeOnGetAllOrdersComplete;
+			_networkBridge.ConsumeFinish += NetworkBridgeOnConsumeFinish;
+		}
+
+		#region Init requests
+		public void TrySendRequestFromStartGame()
+		{
+			 
+			SendAllRequestToServer();
+		}
+		#endregion 
+
+		#region consume
+
+		private void NetworkBridgeOnConsumeFinish()
+		{
+			_isBusyNow = false;
+		}
+
+		#endregion consume
+
+		#region get iaps
+
+		private void NetworkBridgeOnGetAllOrdersComplete(string s)
+		{
+			 
+			DebugLogger.Log(this, "NetworkBridgeOnGetAllOrdersComplete: " +s);
+
+			_rewardController.GetReward(s);
+
+			var consumeDataList = _rewardController.GetRewardList();
+			var consumeData = NetworkBridgeHelper.ConsumeOrders(consumeDataList);
+			_networkBridge.SendConsumeToLocalServer(consumeData);
+		}
+
+		#endregion get iaps
+
+		#region Buy request
+
+		/// <summary>
+		/// Each acknowledged send removes its saved entry; orders are fetched only after the count
+		/// of replies equals the number sent.
+		/// </summary>
+		private void NetworkBridgeOnBuySendComplete(WebRequestCallBackResult webRequestCallBackResult)
+		{
+			DebugLogger.Log(this, "NetworkBridgeOnBuySendComplete");
+			_curCountElements++;
+			var id = webRequestCallBackResult.Id;
+			_saveController.Remove(id);
+
+			if (_curCountElements == _buyCountElements)
+			{
+				DebugLogger.Log(this, "_curCountElements == _buyCountElements");
+				GetAllOrdersFromServer();
+			}
+		}
+
+		private void GetAllOrdersFromServer()
+		{
+			DebugLogger.Log(this, "GetAllOrdersFromServer");
+			var data = NetworkBridgeHelper.GetAllOrders();
+			_networkBridge.GetAllOrders(data);
+		}
+
+		/// <summary>
+		/// Sends every saved request, including older unsent ones, so the expected count is the
+		/// full saved list.
+		/// </summary>
+		private void SendAllRequestToServer()
+		{
+		 	var dataList = _saveController.GetDataList();
+			_buyCountElements = dataList.Count;
+		 	foreach (var data in dataList)
+		 	{
+				var webRequest = _networkBridge.SendBuyToLocalServer(data.RequestData);
+				data.WebRequestId = webRequest;
+		 	}
+		}
+
+		/// <summary>
+		/// Ignored while busy; otherwise the counter resets and the new order is saved before
+		/// sending, so it survives a failed send.
+		/// </summary>
+		public void OnBuyComplete(IapOrderItem orderItem, IapItem iapItem)
+		{
+			if (_isBusyNow)
+			{
+				return;
+			}
+			DebugLogger.Log(this, "OnBuyComplete");
+			_isBusyNow = true;
+			_curCountElements = 0;
+			var saveData = NetworkBridgeHelper.GetLocalServeyBuyRequestDic(orderItem, iapItem);
+			_saveController.AddSaveData(saveData);
+			DebugLogger.Log(this, "AddToSaveDicComplete");
+			SendAllRequestToServer();
+		}
+		#endregion Buy request
+		public void BuyEditor(IapItem item)
+		{
+			_rewardController.GetRewardFromEditor(item);
+		}
+	}
+}
