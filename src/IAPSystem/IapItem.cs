@@ -1,5 +1,7 @@
 namespace IAPSystem
 {
+	using System.Linq;
+	using IAP.IAPSystem.IAPBridge;
 	using IAP.IAPSystem.IAPBridge.NetworkBridge;
 	using IapTypes;
 	using LitJson;
@@ -89,6 +91,14 @@ namespace IAPSystem
 				}
 			}
 			
+			/// <summary>
+			/// The store's product for this item's type, null when the store has none.
+			/// </summary>
+			public IapProductStoreItem GetProductStoreItem()
+			{
+				return IapManager.Instance.GetIapProducts().FirstOrDefault(product => product.ProductId == CurType.IapName);
+			}
+
 			public override string ToString()
 			{
 				var str = string.Empty;
