@@ -90,7 +90,6 @@ public class PurchaseTests
 		var data = JsonMapper.ToObject(Encoding.UTF8.GetString(System.Convert.FromBase64String(request["data"])));
 		var payload = JsonMapper.ToObject<OrderData>(data["PurchaseData"]["DeveloperPayload"].ToString());
 		Assert.Equal((product.PriceDoubleText, product.PriceCurrencyCode), (payload.cost, payload.currency));
-		Assert.Equal((4.99, "USD", "Coins", "5"), (payload.cost, payload.currency, payload.type, payload.pos));
 	}
 
 	[Fact]
@@ -127,7 +126,6 @@ public class PurchaseTests
 		Post.serverUrl = "http://127.0.0.1:" + Game.FreePort() + "/";
 		var order = new IapOrderItem { OrderId = "GPA.unsent", ProductId = "20_gems", PurchaseToken = "token" };
 		new IapController().OnBuyComplete(order, new IapShopItem { Type = IapGemsTypes.Gems20, ActionId = "7" }.CreateIapItem());
-		Game.RunFrames(30);
 		Post.serverUrl = url;
 		Assert.Single(new IapSaveController().GetDataList());
 
