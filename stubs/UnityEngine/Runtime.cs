@@ -9,7 +9,8 @@ namespace UnityEngine
 {
 	public static class Time
 	{
-		public static float deltaTime { get; internal set; }
+		/// <summary>Every frame lasts a sixtieth of a second.</summary>
+		public static float deltaTime { get; } = 1f / 60f;
 	}
 
 	public static class Random
