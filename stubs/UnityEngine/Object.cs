@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine, not the engine itself: objects, components and behaviours that the scripts use.
 using System.Collections;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -107,8 +106,7 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(string methodName)
 		{
-			var method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-			return Run(methodName, (IEnumerator)method.Invoke(this, null));
+			return Run(methodName, (IEnumerator)Engine.Find(this, methodName).Invoke(this, null));
 		}
 
 		public Coroutine StartCoroutine(IEnumerator routine)
