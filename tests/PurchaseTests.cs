@@ -86,7 +86,7 @@ public class PurchaseTests
 	{
 		var product = IapManager.Instance.GetIapProducts().Single(p => p.ProductId == "10_coins");
 		var order = new IapOrderItem { OrderId = "GPA.price", ProductId = "10_coins", PurchaseToken = "token" };
-		var request = NetworkBridgeHelper.GetLocalServeyBuyRequestDic(order, new IapShopItem { Type = IapCoinsTypes.Coins10, ActionId = "5" }.CreateIapItem());
+		var request = NetworkBridgeHelper.GetLocalServerBuyRequestDic(order, new IapShopItem { Type = IapCoinsTypes.Coins10, ActionId = "5" }.CreateIapItem());
 		var data = JsonMapper.ToObject(Encoding.UTF8.GetString(System.Convert.FromBase64String(request["data"])));
 		var payload = JsonMapper.ToObject<OrderData>(data["PurchaseData"]["DeveloperPayload"].ToString());
 		Assert.Equal((product.PriceDoubleText, product.PriceCurrencyCode), (payload.cost, payload.currency));

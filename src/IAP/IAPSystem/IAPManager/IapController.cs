@@ -123,7 +123,7 @@ namespace IAP.IAPSystem.IAPManager
 			DebugLogger.Log(this, "OnBuyComplete");
 			_isBusyNow = true;
 			_curCountElements = 0;
-			var saveData = NetworkBridgeHelper.GetLocalServeyBuyRequestDic(orderItem, iapItem);
+			var saveData = NetworkBridgeHelper.GetLocalServerBuyRequestDic(orderItem, iapItem);
 			_saveController.AddSaveData(saveData);
 			DebugLogger.Log(this, "AddToSaveDicComplete");
 			SendAllRequestToServer();

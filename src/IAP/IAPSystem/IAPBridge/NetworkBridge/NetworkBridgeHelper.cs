@@ -152,7 +152,7 @@ namespace IAP.IAPSystem.IAPBridge.NetworkBridge
         /// The developer payload is rebuilt from the current IapItem, so cost and currency reflect
         /// the store info at call time and stay at their defaults when no store item is found.
         /// </summary>
-        public static Dictionary<string,string> GetLocalServeyBuyRequestDic(IapOrderItem orderItem, IapItem iapItem)
+        public static Dictionary<string,string> GetLocalServerBuyRequestDic(IapOrderItem orderItem, IapItem iapItem)
         {
             var requestData = new RequestPurchaseData();
 
