@@ -49,7 +49,7 @@ namespace IAPSystem
 			{
 				GameObject gObj = new GameObject();
 				gObj.name = "IapEventListener";
-				IapEventListener iapEventListener = gObj.AddComponent<IapEventListener>();
+				gObj.AddComponent<IapEventListener>();
 			}
 
 			private void InitControllers()

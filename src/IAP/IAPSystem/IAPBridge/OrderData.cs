@@ -80,7 +80,7 @@ namespace IAP.IAPSystem.IAPBridge
 
         public override string ToString()
         {
-            string logMassege = "{id:" + id
+            return "{id:" + id
                                 + " marketId:" + marketId
                                 + " type:" + type
                                 + " pos:" + pos
@@ -88,7 +88,6 @@ namespace IAP.IAPSystem.IAPBridge
                                 + " bonus:" + bonus
                                 + " cost:" + cost
                                 + " currency:" + currency + "}";
-            return logMassege;
         }
     }
 }

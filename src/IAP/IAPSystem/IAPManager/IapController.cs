@@ -78,8 +78,7 @@ namespace IAP.IAPSystem.IAPManager
 		{
 			DebugLogger.Log(this, "NetworkBridgeOnBuySendComplete");
 			_curCountElements++;
-			var id = webRequestCallBackResult.Id;
-			_saveController.Remove(id);
+			_saveController.Remove(webRequestCallBackResult.Id);
 
 			if (_curCountElements == _buyCountElements)
 			{
@@ -105,8 +104,7 @@ namespace IAP.IAPSystem.IAPManager
 			_buyCountElements = dataList.Count;
 		 	foreach (var data in dataList)
 		 	{
-				var webRequest = _networkBridge.SendBuyToLocalServer(data.RequestData);
-				data.WebRequestId = webRequest;
+				data.WebRequestId = _networkBridge.SendBuyToLocalServer(data.RequestData);
 		 	}
 		}
 
