@@ -21,8 +21,7 @@ namespace IAPSystem
 
         public Dictionary<int, int> GetRewardDic(string path, BonusLvlData bonusData = null)
         {
-            JsonData lvlData;
-            lvlData = IAPSystem.UnitTest.App.GetTokenData(RewardModel.Data, path);
+            JsonData lvlData = IAPSystem.UnitTest.App.GetTokenData(Data, path);
 
             var result = new Dictionary<int, int>();
             // An array node has no id keys, so it is treated like a missing path.
@@ -33,10 +32,9 @@ namespace IAPSystem
 
             foreach (string key in lvlData.Keys)
             {
-                var intKey = key;
                 // Non-numeric keys such as "extra" are skipped here, which keeps bonus entries out
                 // of the base rewards.
-                var convSuccessKey = int.TryParse(intKey, out var reward);
+                var convSuccessKey = int.TryParse(key, out var itemId);
                 if (!convSuccessKey)
                     continue;
 
@@ -47,7 +45,7 @@ namespace IAPSystem
                 
                 // Add throws on a repeated id, but JSON object keys are unique so this does not
                 // occur.
-                result.Add(reward, count);
+                result.Add(itemId, count);
             }
 
             if (bonusData != null)
@@ -62,16 +60,14 @@ namespace IAPSystem
         /// </summary>
         public Dictionary<int, int> GetAdditionalRewardDic(string path, Dictionary<int, int> curReward)
         {
-            JsonData lvlData;
-            lvlData = IAPSystem.UnitTest.App.GetTokenData(Data, path);
+            JsonData lvlData = IAPSystem.UnitTest.App.GetTokenData(Data, path);
 
             if (lvlData == null || !lvlData.Keys.Contains(AdditionalReward))
             {
                 return curReward;
             }
 
-            JsonData extraReward;
-            extraReward = lvlData[AdditionalReward];
+            JsonData extraReward = lvlData[AdditionalReward];
             if (extraReward == null || extraReward.Keys == null)
             {
                 return curReward;
