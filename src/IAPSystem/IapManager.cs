@@ -147,7 +147,7 @@ namespace IAPSystem
 			/// <summary>
 			/// Consumes the product even on failure so it can be bought again.
 			/// </summary>
-			private void PurchaseFailed(string s)
+			private void PurchaseFailed(string error)
 			{
 				IapNativeBuyer.Consume(_data.CurIapItem.CurType.IapName);
 				PurchaseFinished(false);

@@ -31,8 +31,8 @@ namespace IAPSystem
 				var rewardType = iapName.Contains("_coins") ? 26 : 27;
 				// Names look like "10_coins": the leading number before the underscore picks the
 				// drop size. A name without a numeric prefix makes int.Parse throw.
-				var amountString = iapName.Split('_');
-				int val = int.Parse(amountString[0]);
+				var nameParts = iapName.Split('_');
+				int val = int.Parse(nameParts[0]);
 				var bonusType = 1;
 
 				// Bands: below 5 gives 1, 5-9 gives 2, 10-19 gives 3, 20-49 gives 4, 50-99 gives

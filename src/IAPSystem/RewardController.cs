@@ -91,8 +91,8 @@ namespace IAPSystem
 			
 			DebugLogger.Log(null, "GetRewardFromBuy: " + ordersData);
 			
-			var testData = JsonMapper.ToObject(ordersData);
-			var data = testData["data"]["result"];
+			var ordersJson = JsonMapper.ToObject(ordersData);
+			var data = ordersJson["data"]["result"];
 
 			var consumeDataList = new List<ConsumeData>();
 			_orderDataList = new List<OrderData>();

@@ -54,12 +54,12 @@ namespace IAP.IAPSystem.IAPManager
 
 		#region get iaps
 
-		private void NetworkBridgeOnGetAllOrdersComplete(string s)
+		private void NetworkBridgeOnGetAllOrdersComplete(string ordersData)
 		{
 			 
-			DebugLogger.Log(this, "NetworkBridgeOnGetAllOrdersComplete: " +s);
+			DebugLogger.Log(this, "NetworkBridgeOnGetAllOrdersComplete: " +ordersData);
 
-			_rewardController.GetReward(s);
+			_rewardController.GetReward(ordersData);
 
 			var consumeDataList = _rewardController.GetRewardList();
 			var consumeData = NetworkBridgeHelper.ConsumeOrders(consumeDataList);
