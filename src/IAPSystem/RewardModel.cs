@@ -77,21 +77,21 @@ namespace IAPSystem
             {
                 // Unlike the base table, a non-numeric key or count here throws instead of being
                 // skipped.
-                var intKey = int.Parse(key);
+                var itemId = int.Parse(key);
                 JsonData valueData = extraReward[key];
                 if (valueData == null)
                     continue;
                 
                 var value = valueData.ToString();
-                var convToInt = int.Parse(value);
+                var count = int.Parse(value);
 
-                if (curReward.ContainsKey(intKey))
+                if (curReward.ContainsKey(itemId))
                 {
-                    curReward[intKey] += convToInt;
+                    curReward[itemId] += count;
                 }
                 else
                 {
-                    curReward[intKey] = convToInt;
+                    curReward[itemId] = count;
                 }
             }
             return curReward;
