@@ -30,9 +30,7 @@ namespace IAPSystem.IapTypes
 		/// </summary>
 		private string GetIapName()
 		{
-			var result = _iapName;
-
-			switch (result)
+			switch (_iapName)
 			{
 				case "Test":
 					return "android.test.purchased";
@@ -41,12 +39,12 @@ namespace IAPSystem.IapTypes
 					return "android.test.purchased";
 			}
 
-			if (result.Contains("_"))
+			if (_iapName.Contains("_"))
 			{
-				return result;
+				return _iapName;
 			}
-			var count = Regex.Replace(result, "[^\\d]", string.Empty);
-			var itemName = Regex.Replace(result, "[\\d]", string.Empty);
+			var count = Regex.Replace(_iapName, "[^\\d]", string.Empty);
+			var itemName = Regex.Replace(_iapName, "[\\d]", string.Empty);
 			var lower = itemName.ToLower();
 			var iapName = count + "_" + lower;
 
@@ -59,13 +57,11 @@ namespace IAPSystem.IapTypes
 		public string GetIapTypeName()
 		{
 		
-			var result = _iapName;
-
-			if (result.Contains("_"))
+			if (_iapName.Contains("_"))
 			{
-				return result;
+				return _iapName;
 			}
-			var iapTypeName = Regex.Replace(result, "[\\d]", string.Empty);
+			var iapTypeName = Regex.Replace(_iapName, "[\\d]", string.Empty);
 
 			return iapTypeName;
 		}
@@ -73,9 +69,7 @@ namespace IAPSystem.IapTypes
 		public string GetIapTypeNameGooglePlayName()
 		{
 		
-			var result = _iapName;
-
-			var iapTypeName = Regex.Replace(result, "[a-z]", string.Empty);
+			var iapTypeName = Regex.Replace(_iapName, "[a-z]", string.Empty);
 			iapTypeName = FirstCharToUpper(iapTypeName);
 			return iapTypeName;
 		}
