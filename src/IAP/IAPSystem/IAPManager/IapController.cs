@@ -27,7 +27,7 @@ namespace IAP.IAPSystem.IAPManager
 		public IapController()
 		 {
 			_saveController = new IapSaveController();
-			_networkBridge = new IAP.IAPSystem.IAPBridge.NetworkBridge.NetworkBridge();
+			_networkBridge = new NetworkBridge();
 			_rewardController = new RewardController();
 			
 			_networkBridge.BuySendComplete += NetworkBridgeOnBuySendComplete;
